@@ -55,5 +55,63 @@ namespace Tests
             BCReader reader = new BCReader { ComNumber = 901 };
             Assert.Equal("4600000000001", InitReadAndThen(reader, form => File.AppendAllText(device, Scan)));
         }
+
+        [Fact]
+        public void ReturnsTheLineWithItsCarriageReturnWhenDeleteCRIsOff()
+        {
+            string device = NewDevice(902);
+            BCReader reader = new BCReader { ComNumber = 902, DeleteCR = false };
+            Assert.Equal("4600000000001\r", InitReadAndThen(reader, form => File.AppendAllText(device, Scan)));
+        }
+
+        [Fact]
+        public void CancelButtonGivesCancel()
+        {
+            NewDevice(903);
+            BCReader reader = new BCReader { ComNumber = 903 };
+            Assert.Equal("Cancel", InitReadAndThen(reader, form => ((Button)form.Controls["cmdCancel"]).PerformClick()));
+        }
+
+        [Fact]
+        public void ClosingTheWindowGivesCancel()
+        {
+            NewDevice(904);
+            BCReader reader = new BCReader { ComNumber = 904 };
+            Assert.Equal("Cancel", InitReadAndThen(reader, form => form.Close()));
+        }
+
+        [Fact]
+        public void WaitTimeOutWithoutAScanGivesCancel()
+        {
+            NewDevice(905);
+            BCReader reader = new BCReader { ComNumber = 905, WaitTimeOut = 1 };
+            Assert.Equal("Cancel", reader.InitRead());
+        }
+
+        [Fact]
+        public void PortThatCannotBeOpenedGivesError()
+        {
+            File.Delete("COM906");
+            BCReader reader = new BCReader { ComNumber = 906 };
+            Assert.StartsWith("Error|", reader.InitRead());
+        }
+
+        [Fact]
+        public void SecondInitReadReadsTheNextScan()
+        {
+            string device = NewDevice(907);
+            BCReader reader = new BCReader { ComNumber = 907 };
+            Assert.Equal("first", InitReadAndThen(reader, form => File.AppendAllText(device, "first\r\n")));
+            Assert.Equal("second", InitReadAndThen(reader, form => File.AppendAllText(device, "second\r\n")));
+        }
+
+        [Fact]
+        public void PortSettingsOfTheLastInitReadAreWhereANewReaderStarts()
+        {
+            File.Delete("COM908");
+            new BCReader { BaudRate = 19200, DataBits = 7, DiscardNull = true, ComNumber = 908 }.InitRead();
+            BCReader next = new BCReader();
+            Assert.Equal(new object[] { 19200, 7, true, 908 }, new object[] { next.BaudRate, next.DataBits, next.DiscardNull, next.ComNumber });
+        }
     }
 }
