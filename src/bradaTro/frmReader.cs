@@ -43,8 +43,8 @@ namespace bradaTro
             }
         }
     
-        private MyDelegate MyDelegateName;
-        private delegate void MyDelegate(string ReadString);
+        private StopWorkDelegate StopWorkCallback;
+        private delegate void StopWorkDelegate(string ReadString);
         private SerialPort _serialPort;
         bool _continue = true;
         private Thread readThread;
@@ -52,7 +52,7 @@ namespace bradaTro
         private bool CloseFormFromButton;
         private void StartWork()
         {
-            MyDelegateName = new MyDelegate(this.StopWork);
+            StopWorkCallback = new StopWorkDelegate(this.StopWork);
             CloseFormFromThread = true;
             CloseFormFromButton = true;
             sRet = "";
@@ -103,7 +103,7 @@ namespace bradaTro
             {
                 message = "Cancel";
             }
-            this.Invoke(MyDelegateName, message);
+            this.Invoke(StopWorkCallback, message);
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
